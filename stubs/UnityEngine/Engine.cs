@@ -24,23 +24,16 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			GameObject owner = obj as GameObject ?? ((Component)obj).gameObject;
-			List<Component> parts = obj == owner ? owner.components.ToList() : new List<Component> { (Component)obj };
-			foreach (MonoBehaviour script in parts.OfType<MonoBehaviour>())
+			GameObject target = (GameObject)obj;
+			foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>())
 			{
-				if (owner.activeInHierarchy) script.Send("OnDisable");
+				if (target.activeInHierarchy) script.Send("OnDisable");
 				script.Send("OnDestroy");
 			}
-			foreach (Component part in parts)
-			{
+			foreach (Component part in target.components)
 				part.destroyed = true;
-				owner.components.Remove(part);
-			}
-			if (obj == owner)
-			{
-				owner.destroyed = true;
-				Clock.objects.Remove(owner);
-			}
+			target.destroyed = true;
+			Clock.objects.Remove(target);
 		}
 	}
 
