@@ -9,11 +9,10 @@ namespace UnityEngine
 	public static class Clock
 	{
 		const double Frame = 0.02;
-		internal class Call { public MonoBehaviour script; public string method; public double due; public int order; }
+		internal class Call { public MonoBehaviour script; public string method; public double due; }
 		internal class Tween { public double start; public float duration; public Action<float> step; }
 
 		internal static double time;
-		internal static int calls;
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Call> invokes = new List<Call>();
 		internal static List<Tween> tweens = new List<Tween>();
@@ -30,7 +29,7 @@ namespace UnityEngine
 				}
 				time += Frame;
 				Call due;
-				while ((due = invokes.Where(c => c.due <= time + 1e-4).OrderBy(c => c.due).ThenBy(c => c.order).FirstOrDefault()) != null)
+				while ((due = invokes.Where(c => c.due <= time + 1e-4).OrderBy(c => c.due).FirstOrDefault()) != null)
 				{
 					invokes.Remove(due);
 					if (due.script) due.script.Send(due.method);

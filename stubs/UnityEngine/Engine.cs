@@ -49,7 +49,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Clock.invokes.Add(new Clock.Call { script = this, method = methodName, due = Clock.time + time, order = Clock.calls++ });
+			Clock.invokes.Add(new Clock.Call { script = this, method = methodName, due = Clock.time + time });
 		}
 
 		public static void print(object message)
