@@ -24,8 +24,9 @@ public class AdsetupCalls : MonoBehaviour
 		}
 
 		/// <summary>
-		/// The reward is paid only when onvideoViewed fires; each handler removes itself, so one
-		/// view pays one reward.
+		/// The reward is paid only when onvideoViewed fires; each handler removes itself, and a
+		/// request first removes the one that a video closed before its end left, so one view pays
+		/// one reward.
 		/// </summary>
 		public void ShowVideoForCoins(int coins)
 		{
@@ -33,6 +34,7 @@ public class AdsetupCalls : MonoBehaviour
 				// Stored in a field because the callback takes no arguments; a second request
 				// before the first pays out overwrites it.
 				Coins = coins;
+				GoogleMobileAdsDemoScript.myScript.onvideoViewed -= ProcessVideoCoins;
 				GoogleMobileAdsDemoScript.myScript.onvideoViewed += ProcessVideoCoins;
 				GoogleMobileAdsDemoScript.myScript.ShowRewardBasedVideo();
 		}
@@ -46,6 +48,7 @@ public class AdsetupCalls : MonoBehaviour
 		public void ShowVideoForUpgrade()
 		{
 
+			GoogleMobileAdsDemoScript.myScript.onvideoViewed -= ProcessVideoUpgrade;
 			GoogleMobileAdsDemoScript.myScript.onvideoViewed += ProcessVideoUpgrade;
 			GoogleMobileAdsDemoScript.myScript.ShowRewardBasedVideo();
 		}
@@ -68,14 +71,12 @@ public class AdsetupCalls : MonoBehaviour
 		}
 		public void ShowVideoForResume()
 		{
-			// WatchVideoResume never unsubscribes itself, so every call adds another handler to
-			// the event.
 			GoogleMobileAdsDemoScript.myScript.onvideoViewed += WatchVideoResume;
 			GoogleMobileAdsDemoScript.myScript.ShowRewardBasedVideo();
 		}
 		private void WatchVideoResume()
 		{
-			
+			GoogleMobileAdsDemoScript.myScript.onvideoViewed -= WatchVideoResume;
 		}
 		///----------------Button functions----------------
 		public void GoogleSignIn()    

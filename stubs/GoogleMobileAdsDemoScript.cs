@@ -1,4 +1,5 @@
-// Stand-in for the rewarded video ads script: every video shown is watched to the end.
+// Stand-in for the rewarded video ads script: every video shown is watched to the end, unless
+// closeNextVideo is set, which has the next one closed before its end.
 using System;
 using UnityEngine;
 
@@ -6,6 +7,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 {
 	public static GoogleMobileAdsDemoScript myScript;
 	public event Action onvideoViewed;
+	public bool closeNextVideo;
 
 	void Awake()
 	{
@@ -15,6 +17,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	public void ShowRewardBasedVideo()
 	{
 		Debug.Log("GoogleMobileAdsDemoScript.ShowRewardBasedVideo()");
-		if (onvideoViewed != null) onvideoViewed();
+		if (closeNextVideo) closeNextVideo = false;
+		else if (onvideoViewed != null) onvideoViewed();
 	}
 }

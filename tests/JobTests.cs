@@ -171,6 +171,10 @@ public class JobTests : IDisposable
 		calls.ShowVideoForCoins(20);
 		Assert.Equal(70, game.Player.Coins);
 		Assert.Equal(70, PlayerPrefs.GetInt("Coins"));
+		GoogleMobileAdsDemoScript.myScript.closeNextVideo = true;
+		calls.ShowVideoForCoins(10);
+		calls.ShowVideoForCoins(10);
+		Assert.Equal(80, game.Player.Coins);
 	}
 
 	[Fact]
@@ -179,7 +183,10 @@ public class JobTests : IDisposable
 		GameManager game = Game();
 		Add<GoogleMobileAdsDemoScript>();
 		AdsetupCalls calls = Buttons();
+		GoogleMobileAdsDemoScript.myScript.closeNextVideo = true;
 		calls.ShowVideoForUpgrade();
+		calls.ShowVideoForUpgrade();
+		Assert.Equal(2, PlayerPrefs.GetInt("Character2VideoCount"));
 		calls.ShowVideoForUpgrade();
 		Assert.Equal(1, PlayerPrefs.GetInt("Character2VideoCount"));
 		Assert.False(game.Characters.Items[2].IsUnlocked);
