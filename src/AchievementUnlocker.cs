@@ -30,56 +30,55 @@ public class AchievementUnlocker : MonoBehaviour {
 
 	public void CheckAch_Unlock()
 	{	
-		// Counts unlocked levels, not completed ones, despite the name.
-		int LCompleted = 0;
+		int UnlockedLevels = 0;
 
 		for(int i = 0;i<GameManager.Instance.Levels.Items.Length;i++)
 		{
 			if(GameManager.Instance.Levels.Items[i].IsUnlocked)
 			{
-				LCompleted ++;
+				UnlockedLevels ++;
 			}	
 		}
 
 		// Each threshold is checked on its own, so for example 4 unlocked levels unlock ACH_1 to
 		// ACH_4; counts above 10 add nothing more.
-		if(LCompleted >= 1)
+		if(UnlockedLevels >= 1)
 		{			
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_1,true);
 		}
-		if(LCompleted >= 2)
+		if(UnlockedLevels >= 2)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_2,true);
 		}
-		if(LCompleted >= 3)
+		if(UnlockedLevels >= 3)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_3,true);
 		}
-		if(LCompleted >= 4)
+		if(UnlockedLevels >= 4)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_4,true);
 		}
-		if(LCompleted >= 5)
+		if(UnlockedLevels >= 5)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_5,true);
 		}
-		if(LCompleted >= 6)
+		if(UnlockedLevels >= 6)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_6,true);
 		}
-		if(LCompleted >= 7)
+		if(UnlockedLevels >= 7)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_7,true);
 		}
-		if(LCompleted >= 8)
+		if(UnlockedLevels >= 8)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_8,true);
 		}
-		if(LCompleted >= 9)
+		if(UnlockedLevels >= 9)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_9,true);
 		}
-		if(LCompleted >= 10)
+		if(UnlockedLevels >= 10)
 		{
 			Prime31.PlayGameServices.unlockAchievement(GSConfig.ACH_10,true);
 		}
