@@ -58,15 +58,15 @@ public class AdsetupCalls : MonoBehaviour
 			GoogleMobileAdsDemoScript.myScript.onvideoViewed -= ProcessVideoUpgrade;
 			// Each character needs its Number + 1 views by default, for example 3 views for Number
 			// 2; the count left is saved under the character's name plus "VideoCount".
-			int Currnetcount = PlayerPrefs.GetInt (GameManager.Instance.Characters.Selected.Name + "VideoCount", GameManager.Instance.Characters.Selected.Number + 1);
-			Currnetcount--;
+			int CurrentCount = PlayerPrefs.GetInt (GameManager.Instance.Characters.Selected.Name + "VideoCount", GameManager.Instance.Characters.Selected.Number + 1);
+			CurrentCount--;
 			
 			// Clamped at zero, so extra views after the unlock keep the count at 0.
-			if (Currnetcount <= 0) {
-				Currnetcount =0;
+			if (CurrentCount <= 0) {
+				CurrentCount =0;
 				GameManager.Instance.Characters.Unlocked (GameManager.Instance.Characters.Selected);
 			}
-			PlayerPrefs.SetInt (GameManager.Instance.Characters.Selected.Name + "VideoCount", Currnetcount);
+			PlayerPrefs.SetInt (GameManager.Instance.Characters.Selected.Name + "VideoCount", CurrentCount);
 			PlayerPrefs.Save ();
 		}
 		public void ShowVideoForResume()
