@@ -47,16 +47,16 @@ public class FBLoginButton : MonoBehaviour
 	/// <summary>
 	/// Only "shareOnly" and "FBConnect_Login" do anything; other strings are ignored.
 	/// </summary>
-	public void extClick(string aa="aa")
+	public void extClick(string action="aa")
 	{
-		if(aa == "shareOnly")
+		if(action == "shareOnly")
 		{
 			IsShare = true;
 			// The 0.5 s delay matches the tap animation in OnMouseDown.
 			Invoke("AfterClick",0.5f);
 
 		}
-		else if(aa == "FBConnect_Login")
+		else if(action == "FBConnect_Login")
 		{
 			IsShare = false;
 			Invoke("AfterClick",0.5f);
