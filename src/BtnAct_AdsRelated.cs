@@ -77,10 +77,10 @@ public class BtnAct_AdsRelated : MonoBehaviour
 				}
 		}
 
-		public void Puchase_Check(int Count)
+		public void Puchase_Check(int SkuIndex)
 		{
-				GoogleIAB.purchaseProduct (InAppPurchaseManager.allSkus [Count]);
-				print (InAppPurchaseManager.allSkus [Count]);
+				GoogleIAB.purchaseProduct (InAppPurchaseManager.allSkus [SkuIndex]);
+				print (InAppPurchaseManager.allSkus [SkuIndex]);
 		}
 
 		public void Call_FBWithOutId()
