@@ -9,7 +9,7 @@ public class type3Script : MonoBehaviour {
 	public GameObject type3Spark1;
 	public GameObject type3Spark2;
 	public GameObject MGIcon;
-	float sparkMoveSpeed;
+	float sparkMoveTime;
 	float posX;
 	float posY;
 	// Use this for initialization
@@ -23,7 +23,7 @@ public class type3Script : MonoBehaviour {
 		// scaleOut and scaleIn each schedule the other after 0.5 s, matching the 0.5 s tween, so
 		// the icon pulses between 0.7 and 1 scale for good.
 		scaleOut();
-		sparkMoveSpeed = 1f;
+		sparkMoveTime = 1f;
 		moveTo1 ();
 
 	}
@@ -46,31 +46,31 @@ public class type3Script : MonoBehaviour {
 		iTween.ScaleTo(MGIcon,iTween.Hash("x",0.7f,"y",0.7f,"time",0.5f,"easetype",iTween.EaseType.linear));
 	}
 	/// <summary>
-	/// One lap takes 3 s at speed 1: two horizontal legs of sparkMoveSpeed and two vertical legs of
-	/// half that; the sparks always move in opposite directions.
+	/// One lap takes 3 s with sparkMoveTime 1: two horizontal legs of sparkMoveTime seconds and two
+	/// vertical legs of half that; the sparks always move in opposite directions.
 	/// </summary>
 	public void moveTo1()
 	{
-		Invoke ("moveTo2", sparkMoveSpeed);
-		iTween.MoveTo (type3Spark1, iTween.Hash ("x", posX - 1.18f, "time", sparkMoveSpeed, "easetype", iTween.EaseType.linear));
-		iTween.MoveTo (type3Spark2, iTween.Hash ("x", posX + 1.13f, "time", sparkMoveSpeed, "easetype", iTween.EaseType.linear));
+		Invoke ("moveTo2", sparkMoveTime);
+		iTween.MoveTo (type3Spark1, iTween.Hash ("x", posX - 1.18f, "time", sparkMoveTime, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (type3Spark2, iTween.Hash ("x", posX + 1.13f, "time", sparkMoveTime, "easetype", iTween.EaseType.linear));
 	}
 	public void moveTo2()
 	{
-		Invoke ("moveTo3", sparkMoveSpeed/2f);
-		iTween.MoveTo(type3Spark1,iTween.Hash("y",posY+0.48f,"time",sparkMoveSpeed/2f,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(type3Spark2,iTween.Hash("y",posY+0.48f,"time",sparkMoveSpeed/2f,"easetype",iTween.EaseType.linear));
+		Invoke ("moveTo3", sparkMoveTime/2f);
+		iTween.MoveTo(type3Spark1,iTween.Hash("y",posY+0.48f,"time",sparkMoveTime/2f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(type3Spark2,iTween.Hash("y",posY+0.48f,"time",sparkMoveTime/2f,"easetype",iTween.EaseType.linear));
 	}
 	public void moveTo3()
 	{	
-		Invoke ("moveTo4", sparkMoveSpeed);
-		iTween.MoveTo (type3Spark1, iTween.Hash ("x", posX + 1.13f, "time", sparkMoveSpeed, "easetype", iTween.EaseType.linear));
-		iTween.MoveTo (type3Spark2, iTween.Hash ("x", posX - 1.18f, "time", sparkMoveSpeed, "easetype", iTween.EaseType.linear));
+		Invoke ("moveTo4", sparkMoveTime);
+		iTween.MoveTo (type3Spark1, iTween.Hash ("x", posX + 1.13f, "time", sparkMoveTime, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (type3Spark2, iTween.Hash ("x", posX - 1.18f, "time", sparkMoveTime, "easetype", iTween.EaseType.linear));
 	}
 	public void moveTo4()
 	{	
-		Invoke ("moveTo1", sparkMoveSpeed/2f);
-		iTween.MoveTo(type3Spark1,iTween.Hash("y",posY+1.25f,"time",sparkMoveSpeed/2f,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(type3Spark2,iTween.Hash("y",posY+1.25f,"time",sparkMoveSpeed/2f,"easetype",iTween.EaseType.linear));
+		Invoke ("moveTo1", sparkMoveTime/2f);
+		iTween.MoveTo(type3Spark1,iTween.Hash("y",posY+1.25f,"time",sparkMoveTime/2f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(type3Spark2,iTween.Hash("y",posY+1.25f,"time",sparkMoveTime/2f,"easetype",iTween.EaseType.linear));
 	}
 }
