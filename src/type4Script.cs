@@ -7,25 +7,25 @@ using UnityEngine;
 public class type4Script : MonoBehaviour {
 
 	public Sprite[] type4SpirteList;
-	int textureCount;
+	int textureIndex;
 
 	// Use this for initialization
 	void Start ()
 	{
 		// Starts at 1 because the sprite already set in the scene is taken to be frame 0.
-		textureCount = 1;
+		textureIndex = 1;
 		Invoke ("changeTexture", 0.5f);
 	}
 	
 	public void changeTexture()
 	{
-		transform.gameObject.GetComponent<SpriteRenderer> ().sprite = type4SpirteList [textureCount];
-		if (textureCount < 4) {
-			textureCount++;
+		transform.gameObject.GetComponent<SpriteRenderer> ().sprite = type4SpirteList [textureIndex];
+		if (textureIndex < 4) {
+			textureIndex++;
 		}
 		else
 		{
-			textureCount = 0;
+			textureIndex = 0;
 		}
 		Invoke ("changeTexture",0.5f);
 
