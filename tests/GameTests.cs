@@ -9,12 +9,12 @@ using Xunit;
 
 // Each test starts a job where the game starts it, on a fresh engine with only the objects the job
 // needs, and checks what the scripts computed: the services' log, PlayerPrefs and the objects' state.
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 	readonly TextWriter console = Console.Out;
 
-	public JobTests()
+	public GameTests()
 	{
 		Clock.Reset();
 		Prime31.PlayGameServices.signOut();
